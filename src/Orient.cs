@@ -1,0 +1,4 @@
+// Only passed to the neutral hooks of MultipartBodyController; no member is named here.
+public enum Orient
+{
+}

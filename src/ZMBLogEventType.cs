@@ -1,0 +1,4 @@
+public enum ZMBLogEventType
+{
+	GAME_SESSION_START
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+public class ZoombinivilleState
+{
+	public List<TravelParty> parties = new List<TravelParty>();
+
+	public void AddNewParty(TravelParty party)
+	{
+		parties.Add(party);
+	}
+}
