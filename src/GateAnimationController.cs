@@ -93,10 +93,13 @@ public class GateAnimationController : SortedEntityAnimationController {
 		// animation adds a fresh listener.
 		Clip.removeEventListener( CEvent.ENTER_FRAME, OnEnterFrame );
 
-		if(_savedAction != null)
+		// Cleared before the call, so a callback that starts the next animation keeps that one's
+		// callback.
+		Action savedAction = _savedAction;
+		_savedAction = null;
+		if(savedAction != null)
 		{
-			_savedAction();
-			_savedAction = null;
+			savedAction();
 		}
 	}
 

@@ -22,10 +22,11 @@ public class HieroglyphRowController : MonoBehaviour
 			{
 				Sprite part = PartMap.Instance.GetPart(_attribute, _traitValues[i]);
 				spot.sprite = part;
+				spot.gameObject.SetActive(true);
 			}
 			else
 			{
-				// A value of -1 marks an empty spot and hides it; it is never reactivated here.
+				// A value of -1 marks an empty spot and hides it until it gets a trait.
 				spot.gameObject.SetActive(false);
 			}
 		}

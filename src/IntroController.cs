@@ -43,12 +43,12 @@ public class IntroController : ModuleControllerBase
 	{
 		base.Update();
 
-		// Once the movie stops, OnAnimationDone runs on every later Update, since movie is never
-		// cleared.
+		// Once the movie stops, movie is cleared so OnAnimationDone runs only once.
 		if( movie!=null)
 		{
 			if( movie.isPlaying==false)
 			{
+				movie = null;
 				OnAnimationDone();
 			}
 		}
@@ -84,7 +84,7 @@ public class IntroController : ModuleControllerBase
 		// Without captions turned on, the material keeps its existing texture; the caption
 		// textures replace it only when a user with captions is loaded.
 		if (DataManager.Instance != null && DataManager.Instance.CurrentUserData != null && DataManager.Instance.CurrentUserData.captions) {
-			if (DataManager.Instance.CurrentUserData.language == Language.English) {
+			if (DataManager.Instance.CurrentUserData.language == Language.ENGLISH) {
 				m.mainTexture = _englishCaptionsVideo as MovieTexture;
 			} else {
 				m.mainTexture = _spanishCaptionsVideo as MovieTexture;

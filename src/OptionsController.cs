@@ -156,7 +156,7 @@ public class OptionsController : MonoBehaviour
 
 		UserManagementMode mode = UserManagementMode.LOAD;
 		// Each subscription here is removed in CleanUpUserManagement. Every exit path except
-		// delete and intro must call it, or a second OnChangeUser would subscribe a second time.
+		// delete must call it, or a second OnChangeUser would subscribe a second time.
 		_umc = HUDController.Instance.ShowUserManagement(mode);
 		_umc.newUserCreated += OnNewUserCreated;
 		_umc.userSelected += OnUserSelected;
@@ -187,6 +187,7 @@ public class OptionsController : MonoBehaviour
 	{
 		HUDController.Instance.HideUserManagement();
 		CleanUpUserManagement();
+		LogGameSessionStart();
 		
 		// A new user always starts at Zoombini Isle, whatever module was loaded before.
 		MainController.Instance.LoadModule(Module.ZoombiniIsle);
@@ -196,6 +197,7 @@ public class OptionsController : MonoBehaviour
 	{
 		HUDController.Instance.HideUserManagement();
 		CleanUpUserManagement();
+		LogGameSessionStart();
 
 		Module newCampsite = _dm.GetStartupModuleForCurrentUser();
 		MainController.Instance.LoadModule(newCampsite);
@@ -227,6 +229,9 @@ public class OptionsController : MonoBehaviour
 
 	private void OnViewIntro()
 	{
+		HUDController.Instance.HideUserManagement();
+		CleanUpUserManagement();
+
 		_dm.moduleAfterIntro = Module.Map;
 		MainController.Instance.PlayIntro();
 	}
