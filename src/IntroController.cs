@@ -57,7 +57,7 @@ public class IntroController : ModuleControllerBase
 	void StartVideo()
 	{
 		
-		float aspect = (float)Screen.width / (float)Screen.height;
+		float aspect = (float)Screen.width / Screen.height;
 
 		Camera camera = this.GetComponentInChildren<Camera>();
 

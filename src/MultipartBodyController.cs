@@ -5,10 +5,7 @@ using UnityEngine;
 /// subclass overrides it.
 /// </summary>
 public class MultipartBodyController : MonoBehaviour {
-    protected Zoombini gi;
-
-    public MultipartBodyController() {
-    }
+    protected Zoombini _data;
 
     /// <summary>
     /// The setter discards the value, so the base always reports false.
@@ -116,12 +113,12 @@ public class MultipartBodyController : MonoBehaviour {
     /// </summary>
     public virtual Zoombini Data {
         get {
-            return gi;
+            return _data;
         }
     }
 
     public virtual void InitWithData(Zoombini initData) {
-        gi = initData;
+        _data = initData;
     }
 
     public virtual void SendBackHome() {
@@ -168,6 +165,6 @@ public class MultipartBodyController : MonoBehaviour {
     /// driving a removed object.
     /// </summary>
     public void OnDestroy() {
-        iTween.Stop(base.gameObject);
+        iTween.Stop(gameObject);
     }
 }
