@@ -6,7 +6,7 @@ using System.Text.Json;
 using UnityEngine;
 
 /// <summary>
-/// The game's strings, the users' saved data (a file a user under Application.persistentDataPath)
+/// The game's strings, the users' saved data (one file per user under Application.persistentDataPath)
 /// and the settings of this run.
 /// </summary>
 public class DataManager

@@ -12,7 +12,7 @@ public class DialogBoxController : MonoBehaviour
 	[SerializeField] private List<Button> _buttons;
 
 	/// <summary>
-	/// One button a label; buttons beyond the labels are hidden.
+	/// One button per label; buttons beyond the labels are hidden.
 	/// </summary>
 	public void Show(String message, List<String> labels)
 	{
